@@ -32,4 +32,4 @@ cache.ReleaseElement(oldest, true);
 Frame("ReleaseElement", oldest);
 cache.ReleaseAll();
 Frame("ReleaseAll", oldest);
-Console.WriteLine(ObjectManager.Instance.FindCashe("Missile") == null ? "no cache named Missile" : "");
+if (ObjectManager.Instance.FindCashe("Missile") == null) Console.WriteLine("no cache named Missile");
