@@ -79,9 +79,9 @@ public class ObjectCache
 		// When the pool is exhausted, the oldest in-use element is recycled instead of a new one
 		// being created.
 		if (Available == 0 && InUse > 0) {
-			GameObject goo = inUseList[0];
-			inUseList.Remove(goo);
-			availableList.Add(goo);
+			GameObject oldest = inUseList[0];
+			inUseList.Remove(oldest);
+			availableList.Add(oldest);
 		}
 		return GetElement();
 	}
